@@ -28,7 +28,7 @@ namespace DataAdapterEx
         }
         static string GetConnectStringFromConfigFile()
         {
-            return "server=.;integrated security=sspi;database=pubs";
+            return "server=.;user id=sa;password=sa;database=pubs";
         }
     }
 }
