@@ -1,4 +1,3 @@
-# Passes when the program renames the fifth author Bob, and nothing else.
 out=$(mktemp)
 python3 stubs/sqlserver.py stubs/authors.tsv >$out &
 trap "kill $!" EXIT

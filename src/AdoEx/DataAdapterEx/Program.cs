@@ -28,7 +28,7 @@ namespace DataAdapterEx
         }
         static string GetConnectStringFromConfigFile()
         {
-            return "server=.;user id=sa;password=sa;database=pubs";
+            return System.IO.File.ReadAllText("connection.txt");
         }
     }
 }
